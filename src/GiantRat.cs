@@ -11,6 +11,15 @@ public class GiantRat : MonoBehaviour
         transform.Translate(0, 0.8f * Time.deltaTime, 0);
     }
 
+    private void OnTriggerEnter2D(Collider2D col)
+    {
+        // Each trap that touches the boss is one hit.
+        if (col.gameObject.tag.Equals("TrapStock1"))
+        {
+            Counter();
+        }
+    }
+
     public void Counter()
     {
         counter++;

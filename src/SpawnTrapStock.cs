@@ -4,6 +4,7 @@ public class SpawnTrapStock : MonoBehaviour {
 
     public GameObject[] TrapStock;
     public static int indexOf_TrapStock;
+    public AudioManagerScript audioManager;
 
     private RaycastHit2D hit;
     private GameObject clone;
@@ -31,6 +32,19 @@ public class SpawnTrapStock : MonoBehaviour {
                 clone = Instantiate(TrapStock[indexOf_TrapStock], hit.point, Quaternion.identity) as GameObject;
 
                 DinamicClampXY();
+
+                // The Blast and Dragon traps play their sound, like every effect only while "Song" is 1.
+                if (PlayerPrefs.GetInt("Song", 1) == 1){
+
+                    if (indexOf_TrapStock == 1){
+
+                        audioManager.BlastTrapStockAudio();
+                    }
+                    else if (indexOf_TrapStock == 2){
+
+                        audioManager.DragonTrapStockAudio();
+                    }
+                }
             }
         }
     }
