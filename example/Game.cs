@@ -149,6 +149,12 @@ public static class Game
             seen.Add("rats " + RatTags.Distinct().Sum(t => GameObject.FindGameObjectsWithTag(t).Length) + ", traps " + GameObject.FindGameObjectsWithTag("TrapStock1").Length
                 + ", enemies " + GameObject.FindGameObjectsWithTag("GameOver").Length + ", hearts " + GameObject.FindGameObjectsWithTag("Heart").Length);
             seen.Add(GameObject.Find("Instantiator") == null ? "spawner off" : "spawner on");
+            string where = string.Join(" ", RatTags.Distinct().Append("Heart").SelectMany(GameObject.FindGameObjectsWithTag).Select(go =>
+                string.Format(CultureInfo.InvariantCulture, "{0} {1:0.0},{2:0.0}", go.name, go.transform.position.x, go.transform.position.y)));
+            if (where != "")
+            {
+                seen.Add("where " + where);
+            }
         }
         seen.Add("music " + (BackgroundSoundAndMusic.instance != null && BackgroundSoundAndMusic.instance.music_Background.isPlaying ? "on" : "off"));
         string said = string.Join(", ", Host.Events.Concat(Host.Errors.Select(e => "error " + e)));
