@@ -97,7 +97,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour m in newestFirst.SelectMany(go => go.GetComponents<MonoBehaviour>()).ToArray())
             {
-                if (m.isActiveAndEnabled)
+                if (m.started && m.isActiveAndEnabled)
                 {
                     Call(m, "Update");
                 }
