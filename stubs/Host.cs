@@ -86,8 +86,8 @@ namespace UnityEngine
             frame++;
             time += UnityEngine.Time.deltaTime;
             Physics();
-            GameObject[] newestFirst = Live().Reverse().ToArray();
-            foreach (MonoBehaviour m in newestFirst.SelectMany(go => go.GetComponents<MonoBehaviour>()).ToArray())
+            MonoBehaviour[] newestFirst = Live().Reverse().SelectMany(go => go.GetComponents<MonoBehaviour>()).ToArray();
+            foreach (MonoBehaviour m in newestFirst)
             {
                 if (!m.started && m.isActiveAndEnabled)
                 {
@@ -95,7 +95,7 @@ namespace UnityEngine
                     Call(m, "Start");
                 }
             }
-            foreach (MonoBehaviour m in newestFirst.SelectMany(go => go.GetComponents<MonoBehaviour>()).ToArray())
+            foreach (MonoBehaviour m in newestFirst)
             {
                 if (m.started && m.isActiveAndEnabled)
                 {
