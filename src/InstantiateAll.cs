@@ -852,12 +852,17 @@ public class InstantiateAll : MonoBehaviour
     private IEnumerator GetPause(float time)
     {
         yield return new WaitForSeconds(time);
-        Count_Rat = 0;
-        Pattern_Stop = false;
-        Bonus_Stop = true;
-        Random_Stop = false;
-        countPattern = 0;
-        functionIndex = 1;
+        // Case 14 starts one pause per tick while it waits; only the first to end, while the
+        // sequence still stands at 14, begins the bonus.
+        if (functionIndex == 14)
+        {
+            Count_Rat = 0;
+            Pattern_Stop = false;
+            Bonus_Stop = true;
+            Random_Stop = false;
+            countPattern = 0;
+            functionIndex = 1;
+        }
     }
 
     

@@ -213,6 +213,10 @@ public class JobTests
         Run("wait 0.2");
         Assert.True(all.Bonus_Stop && !all.Random_Stop && !all.Pattern_Stop);
         Assert.Equal(0, all.Count_Rat);
+        // Rats caught in the bonus stay counted: the pause ends only once.
+        all.Count_Rat = 50;
+        Run("wait 4");
+        Assert.True(all.Count_Rat >= 50);
 
         FramesUntil(() => All<GiantRat>().Length == 1, 30);
         Assert.Contains("enemies 0", Run("wait 6"));
