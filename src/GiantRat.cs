@@ -28,7 +28,7 @@ public class GiantRat : MonoBehaviour
         {
             InstantiateAll.instance.Score += 100;
 
-            Destroy(gameObject, 0.2f); ;
+            Destroy(gameObject, 0.2f);
         }
     }
 

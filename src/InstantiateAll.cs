@@ -107,7 +107,7 @@ public class InstantiateAll : MonoBehaviour
 
     private void Update()
     {
-        score_Board.text = string.Empty + Score;
+        score_Board.text = Score.ToString();
         // high_Scores is read only in Start, so once the score passes it, "High_Scores" is
         // rewritten every frame with the current score.
         SaveScores();
@@ -872,9 +872,8 @@ public class InstantiateAll : MonoBehaviour
     /// </summary>
     private GameObject InstantiatorPatterns(Vector3 startPos, int index)
     {
-        GameObject huehue = Instantiate(enemyPrefab[index],
+        return Instantiate(enemyPrefab[index],
                                                         startPos,
                                                         Quaternion.Euler(0, 0, 180));
-        return huehue;
     }
 }

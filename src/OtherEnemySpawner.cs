@@ -75,7 +75,6 @@ public class OtherEnemySpawner : MonoBehaviour {
 
         // A 180° Z rotation flips local up to point down the screen for the Translate-based
         // movers.
-        GameObject enemy = Instantiate(OtherEnemy[index], pos, Quaternion.Euler(0f, 0f, 180f)) as GameObject;
-        return enemy;
+        return Instantiate(OtherEnemy[index], pos, Quaternion.Euler(0f, 0f, 180f));
     }
 }

@@ -30,7 +30,7 @@ public class ShowScoresInScorBoard : MonoBehaviour {
         if (userNameField != null){
 
             // Shows the stored name, or "Your Name" if no name has been saved yet.
-            userNameField.text = string.Empty + PlayerPrefs.GetString("User", "Your Name");
+            userNameField.text = PlayerPrefs.GetString("User", "Your Name");
         }
     }
 
@@ -62,13 +62,13 @@ public class ShowScoresInScorBoard : MonoBehaviour {
         // score. This is display only, and nothing is written back.
         if (high_Scores > curr_Scores) {
 
-            current_Scores_Text.text = string.Empty + curr_Scores.ToString();
-            high_Scores_Text.text = string.Empty + high_Scores.ToString();
+            current_Scores_Text.text = curr_Scores.ToString();
+            high_Scores_Text.text = high_Scores.ToString();
         }
         else {
 
-            high_Scores_Text.text = string.Empty + curr_Scores.ToString();
-            current_Scores_Text.text = string.Empty + curr_Scores.ToString();
+            high_Scores_Text.text = curr_Scores.ToString();
+            current_Scores_Text.text = curr_Scores.ToString();
         }
     }
 

@@ -29,7 +29,7 @@ public class SpawnTrapStock : MonoBehaviour {
               
                 InstantiateAll.instance.Stop_ForTutorial = true;
 
-                clone = Instantiate(TrapStock[indexOf_TrapStock], hit.point, Quaternion.identity) as GameObject;
+                clone = Instantiate(TrapStock[indexOf_TrapStock], hit.point, Quaternion.identity);
 
                 DinamicClampXY();
 
