@@ -33,29 +33,29 @@ public static class Game
 
     public static string Run(string command)
     {
-        string[] w = command.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
-        if (w.Length == 0)
+        string[] words = command.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0)
         {
             return "";
         }
-        if (w[0] == "click" && w.Length > 1)
+        if (words[0] == "click" && words.Length > 1)
         {
-            string refused = Click(w[1], w.Length > 2 ? w[2] : null);
+            string refused = Click(words[1], words.Length > 2 ? words[2] : null);
             if (refused != null)
             {
                 return refused;
             }
             Host.Frame();
         }
-        else if (w[0] == "tap" && w.Length == 3 && Number(w[1], out float x) && Number(w[2], out float y))
+        else if (words[0] == "tap" && words.Length == 3 && Number(words[1], out float x) && Number(words[2], out float y))
         {
             Host.Tap(x, y);
         }
-        else if (w[0] == "back" && w.Length == 1)
+        else if (words[0] == "back" && words.Length == 1)
         {
             Host.Key(KeyCode.Escape);
         }
-        else if (w[0] == "wait" && w.Length == 2 && Number(w[1], out float seconds))
+        else if (words[0] == "wait" && words.Length == 2 && Number(words[1], out float seconds))
         {
             Host.Wait(seconds);
         }

@@ -39,9 +39,9 @@ public class BackgroundSoundAndMusic : MonoBehaviour
         }
         else
         {
-            int valueOfMuic = PlayerPrefs.GetInt("Music", 1);
+            int valueOfMusic = PlayerPrefs.GetInt("Music", 1);
 
-            if (!music_Background.isPlaying && valueOfMuic != 0)
+            if (!music_Background.isPlaying && valueOfMusic != 0)
             {
                 music_Background.Play();
             }

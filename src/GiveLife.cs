@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GiveLife : MonoBehaviour
 {
-    private LifeManagerPause lmp;
+    private LifeManagerPause lifeManager;
 
     public AudioSource audio_PowerUp;
 
@@ -19,11 +19,11 @@ public class GiveLife : MonoBehaviour
         isSoundOn = PlayerPrefs.GetInt("Song", 1);
 
 
-        GameObject tempLive = GameObject.Find("Life_System");
+        GameObject lifeSystem = GameObject.Find("Life_System");
 
-        if(tempLive != null)
+        if(lifeSystem != null)
         {
-            lmp = tempLive.GetComponent<LifeManagerPause>();
+            lifeManager = lifeSystem.GetComponent<LifeManagerPause>();
         }
     }
 
@@ -38,7 +38,7 @@ public class GiveLife : MonoBehaviour
                 audio_PowerUp.Play();
             }
 
-            lmp.GiveLife();
+            lifeManager.GiveLife();
             
             Destroy(col.gameObject);
             oneTime = false;

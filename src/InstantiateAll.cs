@@ -79,20 +79,20 @@ public class InstantiateAll : MonoBehaviour
     /// <summary>
     /// Lets only one giant rat spawn per bonus round; reset when the round ends.
     /// </summary>
-    private bool temp = true;
+    private bool canSpawnGiantRat = true;
     private int prefabIndex;
     private GameObject prefabClone;
 
     private int high_Scores;
 
     private int bonus_Pattern;
-    private int bonus_Taus;
+    private int bonus_Type;
 
     /// <summary>
     /// Random-run speed saved when a run ends, used to set the speed again after the bonus round
     /// forces it to 5.0.
     /// </summary>
-    private float previews_Speed_Random;
+    private float previous_Speed_Random;
     private Color32 bonusTextColor;
 
     private void Awake()
@@ -206,7 +206,7 @@ public class InstantiateAll : MonoBehaviour
         // speed is saved first for the bonus round to restore.
         if (countRandomRats >= 20 && prefabClone.gameObject == null)
         { 
-            previews_Speed_Random = speed_RandomRats;
+            previous_Speed_Random = speed_RandomRats;
             Pattern_Stop = true; //1
             Random_Stop = false; //2
             Bonus_Stop = false;  //3
@@ -495,11 +495,11 @@ public class InstantiateAll : MonoBehaviour
                     if (OtherEnemy.gameObject.activeInHierarchy == true)
                     {
                         // bonus_Pattern (0–2) picks the formation set in MixedPatternBonusRound;
-                        // bonus_Taus (1 or 2) picks random or mixed.
+                        // bonus_Type (1 or 2) picks random or mixed.
                         bonus_Pattern = Random.Range(0, 3); // 0, 1, 2
-                        bonus_Taus = Random.Range(1, 3); // 1 => random run | 2 => mixed run
+                        bonus_Type = Random.Range(1, 3); // 1 => random run | 2 => mixed run
 
-                        RandemizeTextColor();
+                        RandomizeTextColor();
                     }
 
 
@@ -531,25 +531,25 @@ public class InstantiateAll : MonoBehaviour
         }
     }
 
-    private void RandemizeTextColor()
+    private void RandomizeTextColor()
     {
-        Color32[] HTW_Colors = new Color32[6];
-        HTW_Colors[0] = new Color32(255, 206, 0, 255); //Yelo!
-        HTW_Colors[1] = new Color32(199, 255, 0, 255); //Verde-gaz!
-        HTW_Colors[2] = new Color32(0, 255, 76, 255); //Verde-ochelari!
-        HTW_Colors[3] = new Color32(0, 255, 255, 255); //Cieeeel!
-        HTW_Colors[4] = new Color32(255, 255, 255, 255); //Albe!
-        HTW_Colors[5] = new Color32(0, 0, 0, 255); //Negre! 
+        Color32[] bonusText_Colors = new Color32[6];
+        bonusText_Colors[0] = new Color32(255, 206, 0, 255); //Yelo!
+        bonusText_Colors[1] = new Color32(199, 255, 0, 255); //Verde-gaz!
+        bonusText_Colors[2] = new Color32(0, 255, 76, 255); //Verde-ochelari!
+        bonusText_Colors[3] = new Color32(0, 255, 255, 255); //Cieeeel!
+        bonusText_Colors[4] = new Color32(255, 255, 255, 255); //Albe!
+        bonusText_Colors[5] = new Color32(0, 0, 0, 255); //Negre! 
         int r = Random.Range(0, 6);
-        bonus_Text.color = HTW_Colors[r];
+        bonus_Text.color = bonusText_Colors[r];
     }
 
     private void BonusRound()
     {
-        if(bonus_Taus == 1)
+        if(bonus_Type == 1)
         {
             RandomBonusRound();
-        }else if(bonus_Taus == 2)
+        }else if(bonus_Type == 2)
         {
             MixedPatternBonusRound();
         }
@@ -590,12 +590,12 @@ public class InstantiateAll : MonoBehaviour
             {
                 
                 // Example: 4.6 gives 5.0, because 5.1 > 5.0; 4.4 gives 4.5.
-                speed_RandomRats = (previews_Speed_Random + 0.5f) > 5.0f ? 5.0f : previews_Speed_Random + 0.1f ;
+                speed_RandomRats = (previous_Speed_Random + 0.5f) > 5.0f ? 5.0f : previous_Speed_Random + 0.1f ;
                 Random_Stop = true;
                 Pattern_Stop = false;
                 Bonus_Stop = false;
                 // Allows the next bonus round its own giant rat.
-                temp = true;
+                canSpawnGiantRat = true;
                 // Shared with the random run, so it must start from 0 there.
                 countRandomRats = 0;
                 Bonus_Text.gameObject.SetActive(false);
@@ -664,11 +664,11 @@ public class InstantiateAll : MonoBehaviour
                 // formations.
                 speed_PatternRats = 3.0f;
 
-                speed_RandomRats = (previews_Speed_Random + 0.5f) > 5.0f ? 5.0f : previews_Speed_Random + 0.1f;
+                speed_RandomRats = (previous_Speed_Random + 0.5f) > 5.0f ? 5.0f : previous_Speed_Random + 0.1f;
                 Random_Stop = true;
                 Pattern_Stop = false;
                 Bonus_Stop = false;
-                temp = true;
+                canSpawnGiantRat = true;
                 countRandomRats = 0;
                 Bonus_Text.gameObject.SetActive(false);
                 OtherEnemy.gameObject.SetActive(true);
@@ -678,13 +678,13 @@ public class InstantiateAll : MonoBehaviour
 
     private void InstantiateGiantRat()
     {
-        if (temp)
+        if (canSpawnGiantRat)
         {
             // Picks prefab 6 or 7.
             int giantRatIndex = Random.Range(6, 8);
             prefabClone = InstantiatorPatterns(new Vector3(0, 5.0f, 0), giantRatIndex);
             prefabClone.AddComponent<GiantRat>();
-            temp = false;
+            canSpawnGiantRat = false;
         }
     }
 

@@ -29,7 +29,7 @@ public class MainMenuScene : MonoBehaviour {
     Vector3[] selection_Position = { new Vector3(-169.8f, -215.1f, 0), new Vector3(-5.1f, -215.1f, 0),
         new Vector3(156.3f, -215.1f, 0)};
 
-    bool oneTime_Pause;
+    bool isPaused;
 
     public Toggle song_Toggle;
     public Toggle music_Toggle;
@@ -59,13 +59,13 @@ public class MainMenuScene : MonoBehaviour {
 
         GameRating();
 
-        GameObject BG_MS = GameObject.FindGameObjectWithTag("BackgroundMusic");
+        GameObject musicObject = GameObject.FindGameObjectWithTag("BackgroundMusic");
 
-        if (BG_MS != null){
+        if (musicObject != null){
 
             // Assumes the tagged object carries at least two AudioSources, with music first and
             // song (effects) second. Fewer than two throws here.
-            Sounds = BG_MS.GetComponents<AudioSource>();
+            Sounds = musicObject.GetComponents<AudioSource>();
 
             background_Music = Sounds[0];
             background_Song = Sounds[1];
@@ -194,7 +194,7 @@ public class MainMenuScene : MonoBehaviour {
         //1 is equal to normal time of Game.
         //0 is for Pause Game.
 
-        if (!oneTime_Pause){
+        if (!isPaused){
 
             //0 is for Pause the game.
             Time.timeScale = 0;
@@ -209,7 +209,7 @@ public class MainMenuScene : MonoBehaviour {
                 instantiator_Object.SetActive(false);
             }
 
-            oneTime_Pause = true;
+            isPaused = true;
         }
 
         else{
@@ -227,7 +227,7 @@ public class MainMenuScene : MonoBehaviour {
                 instantiator_Object.SetActive(true);
             }
 
-            oneTime_Pause = false;
+            isPaused = false;
         }
     }
 
@@ -267,9 +267,9 @@ public class MainMenuScene : MonoBehaviour {
 
     void OnOffBackgroundSong() {
 
-        int toggleOne = PlayerPrefs.GetInt("Song", 1);
+        int valueOfSong = PlayerPrefs.GetInt("Song", 1);
 
-        if (toggleOne == 0){
+        if (valueOfSong == 0){
 
             if (background_Song != null){
 
@@ -279,7 +279,7 @@ public class MainMenuScene : MonoBehaviour {
             }
         }
 
-        else if (toggleOne == 1){
+        else if (valueOfSong == 1){
 
             if (background_Song != null){
 
@@ -290,9 +290,9 @@ public class MainMenuScene : MonoBehaviour {
 
     void OnOffBackgroundMusic(){
 
-        int toggleTwo = PlayerPrefs.GetInt("Music", 1);
+        int valueOfMusic = PlayerPrefs.GetInt("Music", 1);
 
-        if (toggleTwo == 0){
+        if (valueOfMusic == 0){
 
             // The play state is checked first, so calling this every frame does not restart the
             // track.
@@ -302,7 +302,7 @@ public class MainMenuScene : MonoBehaviour {
             }
         }
 
-        else if (toggleTwo == 1){
+        else if (valueOfMusic == 1){
 
             if (background_Music != null && !background_Music.isPlaying){
 
@@ -312,9 +312,9 @@ public class MainMenuScene : MonoBehaviour {
     }
 
     // Two functions for two different toggleButtons.
-    public void Song(bool value1) {
+    public void Song(bool value) {
 
-        if (value1){
+        if (value){
 
             PlayerPrefs.SetInt("Song", 1);
         }
@@ -325,9 +325,9 @@ public class MainMenuScene : MonoBehaviour {
         }
     }
 
-    public void Music(bool value2) {
+    public void Music(bool value) {
 
-        if (value2)
+        if (value)
         {
 
             PlayerPrefs.SetInt("Music", 1);

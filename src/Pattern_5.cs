@@ -13,12 +13,12 @@ public class Pattern_5 : MonoBehaviour {
 
         // The distance is measured before moving, so the index advances one frame after reaching
         // within 0.2 units.
-        float indexNumber_goRightDown = Vector3.Distance(goRightDown[index_goRightDown], transform.position);
+        float distance_goRightDown = Vector3.Distance(goRightDown[index_goRightDown], transform.position);
 
         transform.position = Vector3.MoveTowards(transform.position, goRightDown[index_goRightDown], InstantiateAll.instance.speed_PatternRats * Time.deltaTime);
 
 
-        if (indexNumber_goRightDown <= 0.2f){
+        if (distance_goRightDown <= 0.2f){
 
             index_goRightDown++;
         }

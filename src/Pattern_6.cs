@@ -10,11 +10,11 @@ public class Pattern_6 : MonoBehaviour {
 
     void Update () {
 
-        float indexNumber_goLeftDown = Vector3.Distance(goLeftDown[index_goLeftDown], transform.position);
+        float distance_goLeftDown = Vector3.Distance(goLeftDown[index_goLeftDown], transform.position);
 
         transform.position = Vector3.MoveTowards(transform.position, goLeftDown[index_goLeftDown], InstantiateAll.instance.speed_PatternRats * Time.deltaTime);
 
-        if (indexNumber_goLeftDown <= 0.2f){
+        if (distance_goLeftDown <= 0.2f){
 
             index_goLeftDown++;
         }

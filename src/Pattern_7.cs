@@ -20,13 +20,13 @@ public class Pattern_7 : MonoBehaviour {
 
     void CrankShaftPattern() {
 
-        float indexNumber = Vector3.Distance(Crank[index], transform.position);
+        float distance = Vector3.Distance(Crank[index], transform.position);
 
         transform.position = Vector3.MoveTowards(transform.position, Crank[index], InstantiateAll.instance.speed_PatternRats * Time.deltaTime);
 
         // Reaching the last waypoint advances the index to 9, and the next frame throws out of
         // range.
-        if (indexNumber < 0.2f){
+        if (distance < 0.2f){
 
             index++;
         }

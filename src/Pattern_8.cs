@@ -29,7 +29,7 @@ public class Pattern_8 : MonoBehaviour {
 
     void SpringCircles() {
 
-        float numberOfIndex = Vector3.Distance(path_Follow[arrayCounter], transform.position);
+        float distance = Vector3.Distance(path_Follow[arrayCounter], transform.position);
 
         // A fixed speed of 2.2, independent of the shared pattern speed.
         transform.position = Vector3.MoveTowards(transform.position, path_Follow[arrayCounter], 2.2f * Time.deltaTime);
@@ -47,7 +47,7 @@ public class Pattern_8 : MonoBehaviour {
         transform.rotation = Quaternion.Slerp(transform.rotation, qdir, Time.deltaTime * 2.2f);
 
         // A tight 0.1 threshold, so small waypoint spacing still advances one point at a time.
-        if (numberOfIndex <= 0.1f){
+        if (distance <= 0.1f){
 
             arrayCounter++;
         }

@@ -31,7 +31,7 @@ public class SpawnTrapStock : MonoBehaviour {
 
                 clone = Instantiate(TrapStock[indexOf_TrapStock], hit.point, Quaternion.identity);
 
-                DinamicClampXY();
+                DynamicClampXY();
 
                 // The Blast and Dragon traps play their sound, like every effect only while "Song" is 1.
                 if (PlayerPrefs.GetInt("Song", 1) == 1){
@@ -49,7 +49,7 @@ public class SpawnTrapStock : MonoBehaviour {
         }
     }
 
-    void DinamicClampXY()
+    void DynamicClampXY()
     {
         Vector3 v3_temp = clone.gameObject.transform.position;
 

@@ -11,14 +11,14 @@ public class TakeLifeAndSoundPlay : MonoBehaviour {
         if (InstantiateAll.instance.Bonus_Stop == false){
 
             // Read per collision, so the eat sound follows the current Song setting.
-            int toggleOne = PlayerPrefs.GetInt("Song", 1);
+            int valueOfSong = PlayerPrefs.GetInt("Song", 1);
 
             // Every rat tag has the same effect: the sound, if enabled, plus one life lost. Other
             // tags, such as non-rat enemies, are ignored. New rat tags must be added here to cost
             // a life.
             if (col.gameObject.tag.Equals("BrownRats")) {
 
-                if (toggleOne == 1){
+                if (valueOfSong == 1){
 
                     ratEat_Cheese_Sound.Play();
                 }
@@ -28,7 +28,7 @@ public class TakeLifeAndSoundPlay : MonoBehaviour {
             }
             else if (col.gameObject.tag.Equals("LightBrown")) {
 
-                if (toggleOne == 1){
+                if (valueOfSong == 1){
 
                     ratEat_Cheese_Sound.Play();
                 }
@@ -38,7 +38,7 @@ public class TakeLifeAndSoundPlay : MonoBehaviour {
             }
             else if (col.gameObject.tag.Equals("LightBlack")) {
 
-                if (toggleOne == 1){
+                if (valueOfSong == 1){
 
                     ratEat_Cheese_Sound.Play();
                 }
@@ -48,7 +48,7 @@ public class TakeLifeAndSoundPlay : MonoBehaviour {
             }
             else if (col.gameObject.tag.Equals("WhiteRat")) {
 
-                if (toggleOne == 1){
+                if (valueOfSong == 1){
 
                     ratEat_Cheese_Sound.Play();
                 }
@@ -58,7 +58,7 @@ public class TakeLifeAndSoundPlay : MonoBehaviour {
             }
             else if (col.gameObject.tag.Equals("RedRat")) {
 
-                if (toggleOne == 1){
+                if (valueOfSong == 1){
 
                     ratEat_Cheese_Sound.Play();
                 }
@@ -68,7 +68,7 @@ public class TakeLifeAndSoundPlay : MonoBehaviour {
             }
             else if (col.gameObject.tag.Equals("BlackRat")) {
 
-                if (toggleOne == 1){
+                if (valueOfSong == 1){
 
                     ratEat_Cheese_Sound.Play();
                 }
@@ -78,7 +78,7 @@ public class TakeLifeAndSoundPlay : MonoBehaviour {
             }
             else if (col.gameObject.tag.Equals("GiantRat")) {
 
-                if (toggleOne == 1){
+                if (valueOfSong == 1){
 
                     ratEat_Cheese_Sound.Play();
                 }
@@ -88,7 +88,7 @@ public class TakeLifeAndSoundPlay : MonoBehaviour {
             }
             else if (col.gameObject.tag.Equals("GiantRatTwo")) {
 
-                if (toggleOne == 1){
+                if (valueOfSong == 1){
 
                     ratEat_Cheese_Sound.Play();
                 }
